@@ -1,6 +1,4 @@
 using nornelio.common;
-using nornelio.model;
-using nornelio.view;
 using nornelio.viewmodel;
 using System.Management;
 using System.Windows;

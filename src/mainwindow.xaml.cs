@@ -11,19 +11,19 @@ namespace nornelio
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class mainwindow : Microsoft.Windows.Controls.Ribbon.RibbonWindow
+    public partial class mainwindow : System.Windows.Controls.Ribbon.RibbonWindow
     {
 
         usercontrol.visitlistv _visitlistv;
         usercontrol.listlistv _listlistv;
         usercontrol.hostlistv _hostlistv;
 
-        private Microsoft.Windows.Controls.Ribbon.RibbonToggleButton _currentClickedMenu;
+        private System.Windows.Controls.Ribbon.RibbonToggleButton _currentClickedMenu;
         /// <summary>
         /// Keeps exactly one ribbon toggle checked. Every menu click handler assigns its own button
         /// here after swapping the content.
         /// </summary>
-        public Microsoft.Windows.Controls.Ribbon.RibbonToggleButton CurrentClickedMenu
+        public System.Windows.Controls.Ribbon.RibbonToggleButton CurrentClickedMenu
         {
             get { return _currentClickedMenu; }
             set

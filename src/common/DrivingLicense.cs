@@ -5,7 +5,6 @@ using System.Web;
 using nornelio.viewmodel;
 using NetScanW;
 using NetScanWex;
-using WIA;
 
 namespace nornelio.common
 {

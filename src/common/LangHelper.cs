@@ -10,11 +10,11 @@ namespace nornelio.common
 {
     public static class LangHelper
     {
-        public static void ToLocal(this Microsoft.Windows.Controls.DataGrid grd)
+        public static void ToLocal(this System.Windows.Controls.DataGrid grd)
         {
             if (grd != null) 
             {
-                foreach (Microsoft.Windows.Controls.DataGridColumn col in grd.Columns)
+                foreach (System.Windows.Controls.DataGridColumn col in grd.Columns)
                 {
                     if (col != null && col.Header != null)
                     {
@@ -75,7 +75,7 @@ namespace nornelio.common
             }
         }
 
-        public static void ToLocal(this Microsoft.Windows.Controls.Ribbon.RibbonGroup grp)
+        public static void ToLocal(this System.Windows.Controls.Ribbon.RibbonGroup grp)
         {
             if (grp != null && grp.Header != null)
             {
@@ -83,7 +83,7 @@ namespace nornelio.common
             }
         }
 
-        public static void ToLocal(this Microsoft.Windows.Controls.Ribbon.RibbonToggleButton togbtn)
+        public static void ToLocal(this System.Windows.Controls.Ribbon.RibbonToggleButton togbtn)
         {
             if (togbtn != null && togbtn.Label != null)
             {

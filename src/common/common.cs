@@ -7,7 +7,6 @@ using NetScanWex;
 using NetScanW;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
-using welvafen.common;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Configuration;

@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using AmCharts.Windows;
-using AmCharts.Windows.Stock;
 
 
 namespace nornelio.usercontrol

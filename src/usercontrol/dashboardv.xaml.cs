@@ -1,5 +1,4 @@
 using nornelio.common;
-using nornelio.model;
 using nornelio.viewmodel;
 using Microsoft.Win32;
 using System;

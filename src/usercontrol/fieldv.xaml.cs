@@ -1,7 +1,6 @@
 using nornelio.common;
 using nornelio.uicontrols;
 using nornelio.viewmodel;
-using Microsoft.Windows.Controls;
 using System;
 using System.Windows;
 using System.Windows.Controls;

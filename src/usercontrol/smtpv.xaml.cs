@@ -1,5 +1,4 @@
 using nornelio.common;
-using nornelio.model;
 using nornelio.uicontrols;
 using nornelio.viewmodel;
 using System;

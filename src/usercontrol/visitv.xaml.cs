@@ -6,8 +6,6 @@ using System.Windows.Media.Imaging;
 using nornelio.viewmodel;
 using System.Windows.Threading;
 using nornelio.common;
-using NorneLio;
-using nornelio.Wecam;
 using System.IO;
 using System.Diagnostics;
 

@@ -1,6 +1,5 @@
 using nornelio.common;
 using nornelio.data;
-using nornelio.view;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
