@@ -354,7 +354,9 @@ namespace nornelio
 
         private void menuvehicles_Click_1(object sender, RoutedEventArgs e)
         {
-            this.contentHolder.Content = new usercontrol.listlistv("Vehicle Make");
+            _listlistv = new usercontrol.listlistv("Vehicle Make");
+            _listlistv.ModifyHandler += new EventHandler<common.ModifyEventArgs<viewmodel.listvm>>(_listlistv_ModifyHandler);
+            this.contentHolder.Content = _listlistv;
             CurrentClickedMenu = menuMake;
         }
 
@@ -400,7 +402,9 @@ namespace nornelio
 
         private void menuhostdepartments_Click_1(object sender, RoutedEventArgs e)
         {
-            this.contentHolder.Content = new usercontrol.listlistv("Host Department");
+            _listlistv = new usercontrol.listlistv("Host Department");
+            _listlistv.ModifyHandler += new EventHandler<common.ModifyEventArgs<viewmodel.listvm>>(_listlistv_ModifyHandler);
+            this.contentHolder.Content = _listlistv;
             CurrentClickedMenu = menuHostDept;
         }
 

@@ -35,7 +35,7 @@ namespace nornelio.common
 
         /// <summary>
         /// Returns users created at or after lastSyncDateTime whose mail is not yet on a stored
-        /// host. lastSyncDateTime must have a value, because .Value throws when it is null.
+        /// host. A null lastSyncDateTime (no import yet) takes every user.
         /// </summary>
         public static List<host> GetNewlyAddedUsers(string domainName, string container, string username, string password, DateTime? lastSyncDateTime)
         {
@@ -61,12 +61,12 @@ namespace nornelio.common
                         host empObj = new host();
                         DateTime whenCreateDate = DateTime.UtcNow;
                         // When parsing fails, TryParse sets the date to DateTime.MinValue. The
-                        // account is then skipped unless the sync time is also MinValue.
+                        // account is then skipped unless there is no sync time yet.
                         if (DateTime.TryParse(GetPropertyValue<string>(result, "whencreated"), out whenCreateDate))
                         {
                             empObj.doj = whenCreateDate;
                         }
-                        if (whenCreateDate < lastSyncDateTime.Value)
+                        if (lastSyncDateTime.HasValue && whenCreateDate < lastSyncDateTime.Value)
                         {
                             continue;
                         }

@@ -177,8 +177,9 @@ namespace nornelio.common
         /// <param name="registervm">This is the visitor view model that is used to save the data to.</param>
         public void ExtractData(ref viewmodel.visitvm registervm)
         {
+            _scan(ref registervm);
             // Process is given an empty file name, so it works on the image the passport library
-            // already holds from the scanner. The details fields below are filled only when it
+            // has just taken from the scanner. The details fields below are filled only when it
             // returns a non-negative code.
             int r = _passport.Process("");
 

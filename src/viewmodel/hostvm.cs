@@ -929,7 +929,7 @@ namespace nornelio.viewmodel
                 string[] _validate = new string[] 
                         { 
                           "givenname", "lastname", "title", "designation", "emailid" , "mobile", "phone", "website", "address", "country", "state", "city" , "zipcode",
-                          "buildingid", "managerid", "location", "doj", "make", "model", "year", "color", "plateno", "type", "insurer", "policyno" ,"parkingspace",
+                          "building", "managerid", "location", "doj", "make", "model", "year", "color", "plateno", "type", "insurer", "policyno" ,"parkingspace",
                           "note", "custom1", "custom2", "custom3", "custom4", "custom5", "custom6", "custom7", "custom8", "custom9", "photo", "sign", "department", "grade", "id"
                         };
                 return _validate;

@@ -84,11 +84,8 @@ namespace nornelio.viewmodel
             double hours = (this.expirydate.Value.Minute >= 30) ? this.expirydate.Value.Hour + .5 : this.expirydate.Value.Hour;
             endTimes = Helper.TimeList();
 
-            // Setting this through the property also rewrites _visit.expirydate as today plus
-            // these hours. An end time stored on another day therefore moves to today, and minutes
-            // other than 0 or 30 are dropped. When hours is 0, the setter sees no change from the
-            // initial _endTime of 0 and leaves expirydate as loaded.
-            this.expirytime = hours;
+            // Set on the field, not the property, so the stored expirydate stays as loaded.
+            _endTime = hours;
             printvbafterregister = false;
         } 
 
