@@ -65,6 +65,11 @@ namespace nornelio.usercontrol
             txtPassword.IsEnabled = true;
         }
 
+        private void txtPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            activedrvm.password = txtPassword.Password;
+        }
+
 
     }
 }

@@ -35,6 +35,16 @@ namespace nornelio.usercontrol
             LangHelper.ToLocal(btnChangePassword);
             LangHelper.ToLocal(lblChange);
         }
+
+        private void pwdnewpasspord_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            _changepasswordvm.newpassword = pwdnewpasspord.Password;
+        }
+
+        private void pwdconfirmpassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            _changepasswordvm.confirmpassword = pwdconfirmpassword.Password;
+        }
         #endregion Events
     }
 }

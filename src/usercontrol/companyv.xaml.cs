@@ -90,9 +90,8 @@ namespace nornelio.usercontrol
             if (File.Exists(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp")))
             {
                 string snapFile = Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp");
-                // The BitmapImage reads the file through a URI, so photo.bmp must stay at that
-                // path while the image loads.
-                photo.Source = new BitmapImage(new Uri(snapFile));
+                // The image is bound to the view model's logo, so this shows it and Save stores it.
+                _companyvm.companylogo = Helper.ImageToByteArray(snapFile);
             }
         }
     }

@@ -23,6 +23,8 @@ namespace nornelio.usercontrol
             InitializeComponent();
             _hostvm = new hostvm();
             _hostvm.SaveHandler += new System.EventHandler<SaveEventArgs>(_hostvm_SaveHandler);
+            // Each stroke on the pad hands the signature so far to the current view model.
+            visitorSign.sigPlusNET1.MouseUp += (s, a) => _hostvm.sign = visitorSign.GetSignature();
             this.FlowDirection = Helper.FlowDirection();
         }
 
@@ -90,7 +92,8 @@ namespace nornelio.usercontrol
             if (File.Exists(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp")))
             {
                 string photoPath = Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp");
-                photo.Source = new BitmapImage(new Uri(photoPath));
+                // The image is bound to the view model's photo, so this shows it and Save stores it.
+                _hostvm.photo = Helper.ImageToByteArray(photoPath);
             }
         }
 

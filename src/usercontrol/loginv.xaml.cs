@@ -115,5 +115,10 @@ namespace nornelio.usercontrol
             txtUserName.Focus();
         }
 
+        private void pwdPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            mloginvm.password = pwdPassword.Password;
+        }
+
     }
 }

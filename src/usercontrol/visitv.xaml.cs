@@ -24,6 +24,8 @@ namespace nornelio.usercontrol
             // Each view model this control holds gets this handler attached, so a completed save
             // is reported back here.
             _visitVM.SaveHandler += new EventHandler<SaveEventArgs>(_visitVM_SaveHandler);
+            // Each stroke on the pad hands the signature so far to the current view model.
+            visitorSign.sigPlusNET1.MouseUp += (s, a) => _visitVM.signature = visitorSign.GetSignature();
             this.FlowDirection = Helper.FlowDirection();
         }
         void _visitVM_SaveHandler(object sender, SaveEventArgs e)
@@ -129,9 +131,8 @@ namespace nornelio.usercontrol
             if (File.Exists(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp")) == true)
             {
             string file = Path.Combine(Helper.ExePath,"CaptureCam","photo.bmp");
-                // Change image.
-                BitmapImage bi3 = new BitmapImage(new Uri(file));
-                photo.Source = bi3;
+                // The image is bound to the view model's photo, so this shows it and Save stores it.
+                _visitVM.photo = Helper.ImageToByteArray(file);
             }
         }
     }

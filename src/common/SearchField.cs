@@ -1,0 +1,23 @@
+namespace nornelio.common
+{
+    /// <summary>
+    /// One field the list screens can search. The search combo box ticks isselected through its
+    /// check boxes, and buildPredicate switches on fieldid.
+    /// </summary>
+    public class SearchField
+    {
+        /// <summary>
+        /// Every field starts ticked, so typing searches all of them until some are unticked.
+        /// </summary>
+        public SearchField(string fieldid, string displayname)
+        {
+            this.fieldid = fieldid;
+            this.displayname = displayname;
+            this.isselected = true;
+        }
+
+        public string fieldid { get; set; }
+        public string displayname { get; set; }
+        public bool isselected { get; set; }
+    }
+}
