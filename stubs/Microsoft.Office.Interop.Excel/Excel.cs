@@ -83,11 +83,10 @@ namespace Microsoft.Office.Interop.Excel
         public Range get_Resize(object rows, object columns) { return new Range(_sheet, _row, _column, (int)rows, (int)columns); }
 
         /// <summary>
-        /// The first cell's value; setting it sets the cells from a 2-D array (rows, columns), a 1-D array (across the first row) or one value.
+        /// Sets the cells from a 2-D array (rows, columns), a 1-D array (across the first row) or one value.
         /// </summary>
         public object Value2
         {
-            get { return _sheet.cells.TryGetValue(Tuple.Create(_row, _column), out object value) ? value : null; }
             set
             {
                 Array values = value as Array;
