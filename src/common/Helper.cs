@@ -34,7 +34,7 @@ namespace nornelio.common
                 if (_dbContext == null)
                 {
                     // The database file is made here on first start, before the context opens it.
-                    database.createifmissing();
+                    database.CreateIfMissing();
                     _dbContext = new renranorEntities();
                 }
                 return _dbContext;
@@ -228,34 +228,33 @@ namespace nornelio.common
         }
 
         /// <summary>
-        /// The fields visitlistv searches; each fieldid is a case of its buildPredicate, and each
-        /// display name is shown in the current language.
+        /// The fields visitlistv searches; each fieldid is a case of its buildPredicate.
         /// </summary>
         public static List<SearchField> VisitSearchFields()
         {
             return new List<SearchField>
             {
-                new SearchField("givenname", "Given Name".ToLocal()),
-                new SearchField("lastname", "Last Name".ToLocal()),
-                new SearchField("company", "Company".ToLocal()),
-                new SearchField("lastsignin", "Sign In Time".ToLocal()),
-                new SearchField("lastsignout", "Sign Out Time".ToLocal()),
-                new SearchField("category", "Category".ToLocal()),
-                new SearchField("meetingpurpose", "Purpose".ToLocal()),
-                new SearchField("meetinglocation", "Location".ToLocal()),
-                new SearchField("building", "Building".ToLocal()),
-                new SearchField("plateno", "Plate No".ToLocal()),
-                new SearchField("type", "Type".ToLocal()),
-                new SearchField("model", "Model".ToLocal()),
-                new SearchField("parkingspace", "Parking Space".ToLocal()),
-                new SearchField("prooftype", "Proof Type".ToLocal()),
-                new SearchField("proofid", "Proof Id".ToLocal()),
-                new SearchField("startdate", "Start Date".ToLocal()),
-                new SearchField("expirydate", "Expiry Date".ToLocal()),
-                new SearchField("address", "Address".ToLocal()),
-                new SearchField("country", "Country".ToLocal()),
-                new SearchField("state", "State".ToLocal()),
-                new SearchField("city", "City".ToLocal())
+                new SearchField("givenname"),
+                new SearchField("lastname"),
+                new SearchField("company"),
+                new SearchField("lastsignin"),
+                new SearchField("lastsignout"),
+                new SearchField("category"),
+                new SearchField("meetingpurpose"),
+                new SearchField("meetinglocation"),
+                new SearchField("building"),
+                new SearchField("plateno"),
+                new SearchField("type"),
+                new SearchField("model"),
+                new SearchField("parkingspace"),
+                new SearchField("prooftype"),
+                new SearchField("proofid"),
+                new SearchField("startdate"),
+                new SearchField("expirydate"),
+                new SearchField("address"),
+                new SearchField("country"),
+                new SearchField("state"),
+                new SearchField("city")
             };
         }
 
@@ -266,20 +265,20 @@ namespace nornelio.common
         {
             return new List<SearchField>
             {
-                new SearchField("givenname", "Given Name".ToLocal()),
-                new SearchField("lastname", "Last Name".ToLocal()),
-                new SearchField("building", "Building".ToLocal()),
-                new SearchField("department", "Department".ToLocal()),
-                new SearchField("designation", "Designation".ToLocal()),
-                new SearchField("location", "Location".ToLocal()),
-                new SearchField("plateno", "Plate No".ToLocal()),
-                new SearchField("type", "Type".ToLocal()),
-                new SearchField("model", "Model".ToLocal()),
-                new SearchField("parkingspace", "Parking Space".ToLocal()),
-                new SearchField("address", "Address".ToLocal()),
-                new SearchField("country", "Country".ToLocal()),
-                new SearchField("state", "State".ToLocal()),
-                new SearchField("city", "City".ToLocal())
+                new SearchField("givenname"),
+                new SearchField("lastname"),
+                new SearchField("building"),
+                new SearchField("department"),
+                new SearchField("designation"),
+                new SearchField("location"),
+                new SearchField("plateno"),
+                new SearchField("type"),
+                new SearchField("model"),
+                new SearchField("parkingspace"),
+                new SearchField("address"),
+                new SearchField("country"),
+                new SearchField("state"),
+                new SearchField("city")
             };
         }
 

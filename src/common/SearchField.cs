@@ -9,15 +9,13 @@ namespace nornelio.common
         /// <summary>
         /// Every field starts ticked, so typing searches all of them until some are unticked.
         /// </summary>
-        public SearchField(string fieldid, string displayname)
+        public SearchField(string fieldid)
         {
             this.fieldid = fieldid;
-            this.displayname = displayname;
             this.isselected = true;
         }
 
         public string fieldid { get; set; }
-        public string displayname { get; set; }
         public bool isselected { get; set; }
     }
 }
