@@ -24,14 +24,19 @@ namespace nornelio.usercontrol
             _hostvm = new hostvm();
             _hostvm.SaveHandler += new System.EventHandler<SaveEventArgs>(_hostvm_SaveHandler);
             // Each stroke on the pad hands the signature so far to the current view model.
-            visitorSign.sigPlusNET1.MouseUp += (s, a) => _hostvm.sign = visitorSign.GetSignature();
+            visitorSign.sigPlusNET1.MouseUp += new System.Windows.Forms.MouseEventHandler(sigPlusNET1_MouseUp);
             this.FlowDirection = Helper.FlowDirection();
+        }
+
+        void sigPlusNET1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            _hostvm.sign = visitorSign.GetSignature();
         }
 
         /// <summary>
         /// After a successful save, the alert is shown and a fresh view model replaces the old one,
-        /// clearing the form for the next host. The new one gets the same handler so later saves
-        /// are still seen.
+        /// clearing the form and the pad for the next host. The new one gets the same handler so
+        /// later saves are still seen.
         /// </summary>
         void _hostvm_SaveHandler(object sender, SaveEventArgs e)
         {
@@ -43,6 +48,7 @@ namespace nornelio.usercontrol
                 _hostvm = new hostvm();
                 _hostvm.SaveHandler += new System.EventHandler<SaveEventArgs>(this._hostvm_SaveHandler);
                 this.DataContext = _hostvm;
+                visitorSign.sigPlusNET1.ClearTablet();
 
             }
 

@@ -25,8 +25,12 @@ namespace nornelio.usercontrol
             // is reported back here.
             _visitVM.SaveHandler += new EventHandler<SaveEventArgs>(_visitVM_SaveHandler);
             // Each stroke on the pad hands the signature so far to the current view model.
-            visitorSign.sigPlusNET1.MouseUp += (s, a) => _visitVM.signature = visitorSign.GetSignature();
+            visitorSign.sigPlusNET1.MouseUp += new System.Windows.Forms.MouseEventHandler(sigPlusNET1_MouseUp);
             this.FlowDirection = Helper.FlowDirection();
+        }
+        void sigPlusNET1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            _visitVM.signature = visitorSign.GetSignature();
         }
         void _visitVM_SaveHandler(object sender, SaveEventArgs e)
         {
@@ -37,10 +41,11 @@ namespace nornelio.usercontrol
                 var alert = new nornelio.uicontrols.alert() { Title = e.Title, Message = e.Message };
                 alert.Show();
                 // After a successful save, a fresh view model with its own save handler replaces
-                // the old one as DataContext, which clears the form for the next visitor.
+                // the old one as DataContext, which clears the form and the pad for the next visitor.
                 _visitVM = new visitvm();
                 _visitVM.SaveHandler += new EventHandler<SaveEventArgs>(_visitVM_SaveHandler);
                 this.DataContext = _visitVM;
+                visitorSign.sigPlusNET1.ClearTablet();
             }
         }
             /// <summary>

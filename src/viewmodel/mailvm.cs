@@ -49,7 +49,7 @@ namespace nornelio.viewmodel
             // The keys read here must match the keys written in Save. Note the spelling
             // "smtpisathmodewin", which both places use.
             smtpservername = Helper.GetConfValue<string>("smtpservername", "mail");
-            smtpport = Helper.GetConfValue<int>("smtpport", "mail");
+            smtpport = Helper.GetConfValue<int?>("smtpport", "mail");
             smtpisauthmodewindows = Helper.GetConfValue<bool>("smtpisathmodewin", "mail");
             smtpusername = Helper.GetConfValue<string>("smtpusername", "mail");
             smtppassword = Helper.GetConfValue<string>("smtppassword", "mail"); 
@@ -337,8 +337,9 @@ namespace nornelio.viewmodel
 
                 MailMessage mail = new MailMessage();
 
-                // The sender is the logged-in operator, and the recipient is the visit's host.
-                mail.From = new MailAddress(op.emailid);
+                // The sender is the logged-in operator, or the company's e-mail when the operator
+                // has none (the local login), and the recipient is the visit's host.
+                mail.From = new MailAddress(string.IsNullOrEmpty(op.emailid) ? Helper.GetConfValue<string>("companymailid", "ci") : op.emailid);
                 mail.To.Add(host.emailid);
 
                 mail.Subject = string.Format("{0} {1} from {2} requested to meet you",

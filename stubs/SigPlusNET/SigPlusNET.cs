@@ -27,6 +27,16 @@ namespace Topaz
             return new Bitmap(_sig);
         }
 
+        /// <summary>
+        /// Blanks the signing surface for the next signature.
+        /// </summary>
+        public void ClearTablet()
+        {
+            using (Graphics g = Graphics.FromImage(_sig))
+                g.Clear(Color.White);
+            Invalidate();
+        }
+
         protected override void OnResize(System.EventArgs e)
         {
             Bitmap sig = new Bitmap(System.Math.Max(Width, 1), System.Math.Max(Height, 1));
