@@ -161,9 +161,10 @@ namespace nornelio.viewmodel
             // The settings are saved before importing, so they persist even if the directory query
             // fails.
             Apply();
-            // The start time is taken before querying the directory, so users added while the
-            // import runs fall after the stored watermark and are found again on the next sync.
-            DateTime syncstart = DateTime.Now;
+            // The start time is taken in UTC, as the directory gives whencreated, and before querying
+            // it, so users added while the import runs fall after the stored watermark and are
+            // found again on the next sync.
+            DateTime syncstart = DateTime.UtcNow;
             List<host> hosts = ActiveDirectory.GetNewlyAddedUsers(domainname, container, username, password, _lastsyncdatetime);
             // When no new users are found, the last sync time is left unchanged.
             if (hosts.Count > 0)
