@@ -1,7 +1,11 @@
 // Stand-in for the Excel program's automation interface (Microsoft.Office.Interop.Excel, not served by
-// any registry). It keeps the workbook's cells in memory; Visible is only a property.
+// any registry). It keeps the workbook's cells in memory; making it Visible writes each open workbook's
+// sheet as a CSV file in the temp folder and opens that file with the machine's program for .csv files.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 
 namespace Microsoft.Office.Interop.Excel
 {
@@ -10,8 +14,26 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     public class Application
     {
+        private bool _visible;
+
         public Workbooks Workbooks { get; } = new Workbooks();
-        public bool Visible { get; set; }
+
+        /// <summary>Showing the program opens each workbook's sheet as a CSV file.</summary>
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                _visible = value;
+                if (!value) return;
+                foreach (_Workbook book in Workbooks)
+                {
+                    string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+                    File.WriteAllLines(path, book.Worksheets[0].CsvLines());
+                    Process.Start(path);
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -60,6 +82,20 @@ namespace Microsoft.Office.Interop.Excel
             for (; char.IsLetter(name[i]); i++)
                 column = column * 26 + char.ToUpperInvariant(name[i]) - 'A' + 1;
             return new Range(this, int.Parse(name.Substring(i)), column, 1, 1);
+        }
+
+        /// <summary>The cells row by row from A1 to the last row and column set, each value quoted.</summary>
+        internal IEnumerable<string> CsvLines()
+        {
+            int rows = cells.Keys.Select(k => k.Item1).DefaultIfEmpty().Max();
+            int columns = cells.Keys.Select(k => k.Item2).DefaultIfEmpty().Max();
+            for (int r = 1; r <= rows; r++)
+                yield return string.Join(",", Enumerable.Range(1, columns).Select(c =>
+                {
+                    object value;
+                    cells.TryGetValue(Tuple.Create(r, c), out value);
+                    return "\"" + Convert.ToString(value).Replace("\"", "\"\"") + "\"";
+                }));
         }
     }
 
