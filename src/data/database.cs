@@ -92,7 +92,7 @@ namespace nornelio.data
         /// an existing file is left as it is. |DataDirectory| in the Data Source is the
         /// DataDirectory of the AppDomain, else the exe folder.
         /// </summary>
-        public static void createifmissing()
+        public static void CreateIfMissing()
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
             builder.ConnectionString = new EntityConnectionStringBuilder(ConfigurationManager.ConnectionStrings["renranorEntities"].ConnectionString).ProviderConnectionString;
@@ -129,7 +129,7 @@ namespace nornelio.data
                             cmd.ExecuteNonQuery();
                         }
                     }
-                    seed(con);
+                    Seed(con);
                 }
             }
             catch
@@ -145,18 +145,18 @@ namespace nornelio.data
         /// Helper.SetConfValue stores byte[]: Base64 text), the host notify mail template and the
         /// field definitions.
         /// </summary>
-        private static void seed(DbConnection con)
+        private static void Seed(DbConnection con)
         {
             DateTime now = DateTime.Now;
             string[] confcolumns = { "oid", "name", "type", "value", "status", "createdat" };
 
-            insert(con, "host", new[] { "oid", "loginid", "password", "source", "givenname", "status", "createdat" },
+            Insert(con, "host", new[] { "oid", "loginid", "password", "source", "givenname", "status", "createdat" },
                    Guid.NewGuid(), "ya", StringEncryptor.Encrypt(defaultpassword), "lf", "Administrator", "A", now);
-            insert(con, "conf", confcolumns, Guid.NewGuid(), "docot", "doc", Convert.ToBase64String(StringEncryptor.Encrypt("37")), "A", now);
-            insert(con, "conf", confcolumns, Guid.NewGuid(), "mailtmplregemp", "mail", mailtmplregemp, "A", now);
+            Insert(con, "conf", confcolumns, Guid.NewGuid(), "docot", "doc", Convert.ToBase64String(StringEncryptor.Encrypt("37")), "A", now);
+            Insert(con, "conf", confcolumns, Guid.NewGuid(), "mailtmplregemp", "mail", mailtmplregemp, "A", now);
             foreach (string[] f in fields)
             {
-                insert(con, "field", new[] { "oid", "tablename", "fieldname", "displayname", "isrequired", "status", "createdat" },
+                Insert(con, "field", new[] { "oid", "tablename", "fieldname", "displayname", "isrequired", "status", "createdat" },
                        Guid.NewGuid(), f[0], f[1], f[2], required.Contains(f[0] + "." + f[1]), "A", now);
             }
         }
@@ -164,7 +164,7 @@ namespace nornelio.data
         /// <summary>
         /// Inserts one row; the values go in as parameters @p0, @p1, ... in column order.
         /// </summary>
-        private static void insert(DbConnection con, string table, string[] columns, params object[] values)
+        private static void Insert(DbConnection con, string table, string[] columns, params object[] values)
         {
             using (DbCommand cmd = con.CreateCommand())
             {
