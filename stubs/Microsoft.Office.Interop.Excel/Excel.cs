@@ -14,17 +14,13 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     public class Application
     {
-        private bool _visible;
-
         public Workbooks Workbooks { get; } = new Workbooks();
 
         /// <summary>Showing the program opens each workbook's sheet as a CSV file.</summary>
         public bool Visible
         {
-            get { return _visible; }
             set
             {
-                _visible = value;
                 if (!value) return;
                 foreach (_Workbook book in Workbooks)
                 {
