@@ -17,14 +17,26 @@ namespace nornelio.viewmodel
                                                   .ToArray();
             foreach (field fd in fdvisitlist)
             {
+                ObjectStateEntry entry = Helper.DBContext.ObjectStateManager.GetObjectStateEntry(fd);
+                string[] edited = entry.GetModifiedProperties().ToArray();
                 fd.displayname = LangHelper.ToLocal(fd.displayname);
+                // The translation is for the grid only, so it is not stored; edits made before it
+                // stay pending.
+                entry.AcceptChanges();
+                Array.ForEach(edited, entry.SetModifiedProperty);
             }
 
             fdhostlist = Helper.DBContext.fields.Where(fd => fd.tablename == "Host" && fd.status == "A")
                                                       .ToArray();
             foreach (field fd in fdhostlist)
             {
+                ObjectStateEntry entry = Helper.DBContext.ObjectStateManager.GetObjectStateEntry(fd);
+                string[] edited = entry.GetModifiedProperties().ToArray();
                 fd.displayname = LangHelper.ToLocal(fd.displayname);
+                // The translation is for the grid only, so it is not stored; edits made before it
+                // stay pending.
+                entry.AcceptChanges();
+                Array.ForEach(edited, entry.SetModifiedProperty);
             }
         }
 

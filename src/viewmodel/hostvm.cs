@@ -29,6 +29,7 @@ namespace nornelio.viewmodel
         public hostvm(nornelio.data.host host)
         {
             _host = host;
+            states = Helper.StatesByCountry(host.country);
         }
 
         /// <summary>
@@ -895,8 +896,8 @@ namespace nornelio.viewmodel
         }
 
         /// <summary>
-        /// Filled only by the country setter. A host loaded with a country already set has no state
-        /// list until the country changes.
+        /// Filled from the stored country when an existing host is wrapped, and again by the country
+        /// setter.
         /// </summary>
         string[] _states;
         public string[] states 

@@ -223,6 +223,7 @@ namespace nornelio.viewmodel
             Helper.SetConfValue<string>("smtppassword", "mail", this._smtppassword);
             Helper.SetConfValue<bool>("smtpenablessl", "mail", this._smtpEnableSSL);
             Helper.SetConfValue<bool>("smtpisathmodewin", "mail", this._smtpIsAuthModeWindows);
+            Helper.SetConfValue<string>("mailtmplregemp", "mail", this._mailtmpeRegEmp);
 
             // Commits the pending context changes in one call. The affected-row count goes to the
             // save handlers.
@@ -351,6 +352,9 @@ namespace nornelio.viewmodel
                 mail.IsBodyHtml = true;
 
                 smtp.Send(mail);
+                // Disposing the message also disposes its views, the photo resource and its stream.
+                mail.Dispose();
+                smtp.Dispose();
 
             }
             catch (Exception ex)

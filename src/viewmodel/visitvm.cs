@@ -86,6 +86,7 @@ namespace nornelio.viewmodel
 
             // Set on the field, not the property, so the stored expirydate stays as loaded.
             _endTime = hours;
+            states = Helper.StatesByCountry(visit.country);
             printvbafterregister = false;
         } 
 
