@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using nornelio.common;
 using nornelio.data;
 using nornelio.viewmodel;
@@ -7,8 +8,8 @@ using Xunit;
 namespace nornelio.tests
 {
     /// <summary>
-    /// J1, J2, J3, J7: the commands stay disabled until their screens are filled in, and a visit
-    /// gets its expiry time.
+    /// J1, J2, J3, J7: the commands stay disabled until their screens are filled in, a visit gets
+    /// its expiry time, and a failed scan reads no earlier image.
     /// </summary>
     public class viewmodeltests
     {
@@ -77,6 +78,17 @@ namespace nornelio.tests
 
             Assert.Equal(stored, vm.expirydate);
             Assert.Equal(17.5, vm.expirytime);
+        }
+
+        [Fact]
+        public void afailedlicencescanstopsbeforetheextraction()
+        {
+            // No scanner is attached, so the scan fails; nothing after it may read an image.
+            drivinglicense dl = new drivinglicense();
+            visitvm vm = new visitvm();
+            dl.ExtractData(ref vm, "United States");
+
+            Assert.Equal("Scanner not valid. Please check the connection to the scanner.", dl.errors.Last());
         }
     }
 }

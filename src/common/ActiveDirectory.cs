@@ -27,8 +27,10 @@ namespace nornelio.common
         /// </summary>
         public static bool ValidateCredentials(string domainName, string container, string sUserName, string sPassword)
         {
-            PrincipalContext ctx = GetPrincipalContext(domainName, container, null, null);
-            return ctx.ValidateCredentials(sUserName, sPassword);
+            using (PrincipalContext ctx = GetPrincipalContext(domainName, container, null, null))
+            {
+                return ctx.ValidateCredentials(sUserName, sPassword);
+            }
         }
         #endregion
         #region GetNewlyAddedUsers
@@ -45,9 +47,11 @@ namespace nornelio.common
             // the process identity.
             if (!String.IsNullOrEmpty(username) && !String.IsNullOrEmpty(password))
             {
+                entry.Dispose();
                 entry = new DirectoryEntry("LDAP://" + domainName + "/" + container, username, password);
             }
 
+            using (entry)
             using (DirectorySearcher searcher = new DirectorySearcher(entry))
             {
                 // A nonzero page size turns on paged search, so results beyond the server's

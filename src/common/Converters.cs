@@ -120,9 +120,8 @@ namespace nornelio.common
             JpegBitmapEncoder enc = new JpegBitmapEncoder();
             enc.Frames.Add(BitmapFrame.Create(image));
             enc.Save(mstream);
-            // GetBuffer returns the whole internal buffer, which can be longer than the encoded
-            // JPEG data.
-            return mstream.GetBuffer();
+            // ToArray returns the encoded JPEG data alone, without the unused end of the buffer.
+            return mstream.ToArray();
         }
 
         #endregion

@@ -56,8 +56,8 @@ namespace nornelio.common
             }
         }
         /// <summary>
-        /// E_NOINSTANCE is tolerated like success. A scanner library failure returns early and
-        /// leaves the image and ID libraries uninitialised.
+        /// E_NOINSTANCE is tolerated like success, and any other negative result is recorded. A
+        /// scanner library failure returns early and leaves the image and ID libraries uninitialised.
         /// </summary>
         private void _InitSDK()
         {
@@ -69,13 +69,20 @@ namespace nornelio.common
                 return;
             }
             iRes = _image.InitLibrary(CSSNCore.license);
-
+            if (iRes < 0 && iRes != E_NOINSTANCE)
+            {
+                errors.Add(CSSNCore.GetImageClassError(iRes));
+            }
             iRes = _idData.InitLibrary(CSSNCore.license);
+            if (iRes < 0 && iRes != E_NOINSTANCE)
+            {
+                errors.Add(CSSNCore.GetIdDataClassError(iRes));
+            }
         }
         #endregion
 
         #region ScanImage
-        private void _scan(ref visitvm registervm)
+        private bool _scan(ref visitvm registervm)
         {
             if (_sLib.IsScannerValid == 1)
             {
@@ -93,25 +100,28 @@ namespace nornelio.common
                 if (iRes < 0)
                 {
                     errors.Add(CSSNCore.GetScannerClassError(iRes));
-                    return;
+                    return false;
                 }
             }
             else
             {
                 errors.Add("Scanner not valid. Please check the connection to the scanner.");
+                return false;
             }
+            return true;
         }
         #endregion
 
         #region LicenseDownload
         /// <summary>
         /// region sets the first entry of the detection sequence, and an unknown name gives -1.
-        /// Detection and processing errors are recorded, and the form is filled only when ProcState
-        /// returns zero or more.
+        /// A failed scan stops here, so no earlier image is read. Detection and processing errors
+        /// are recorded, and the form is filled only when ProcState returns zero or more.
         /// </summary>
         public void ExtractData(ref visitvm registervm, string region)
         {
-            _scan(ref registervm);
+            if (!_scan(ref registervm))
+                return;
             string szStatus = string.Empty;
             int iRegion = -1;
             _idDataEx.RegionSetDetectionSequence(GetRegionIntValue(region), -1, -1, -1, -1, -1, -1);
@@ -137,7 +147,7 @@ namespace nornelio.common
                 registervm.title = _idData.NameSuffix;
                 registervm.prooftype = "Driving License";
                 registervm.proofid = _idData.Id;
-                registervm.country = _idData.County;
+                registervm.country = _idData.Country;
                 registervm.state = _idData.State;
                 registervm.address = _idData.Address;
                 registervm.city = _idData.City;

@@ -177,7 +177,10 @@ namespace nornelio.common
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                // A field that the export never reached (an empty list, or an early failure) is
+                // still null and has nothing to release.
+                if (obj != null)
+                    Marshal.ReleaseComObject(obj);
                 // Setting the parameter to null only clears the local copy; the caller's field
                 // still holds the released reference.
                 obj = null;

@@ -85,6 +85,7 @@ public class ReportHelper
 
         ev.Graphics.FillRectangle(Brushes.White, adjustedRect);
         ev.Graphics.DrawImage(pageImage, adjustedRect);
+        pageImage.Dispose();
 
         m_currentPageIndex++;
         // Printing stops after the last rendered stream; the index is reset in Print before each

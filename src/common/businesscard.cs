@@ -81,7 +81,7 @@ namespace nornelio.common
         #endregion
 
         #region ScanImage
-        private void _scan()
+        private bool _scan()
         {
             int iRet = 0;
             if (_slib.IsScannerValid == 1)
@@ -97,28 +97,28 @@ namespace nornelio.common
                 if (iRet < 0)
                 {
                     errors.Add(CSSNCore.GetScannerClassError(iRet));
-                }
-                if (iRet < 0)
-                {
-                    errors.Add(CSSNCore.GetImageClassError(iRet));
-                    return;
+                    return false;
                 }
             }
             else
             {
                 errors.Add("Scanner not valid. Please check the connection to the scanner.");
+                return false;
             }
+            return true;
         }
         #endregion
 
         #region BusinesscardDownLoad
         /// <summary>
-        /// Scan errors are recorded but do not stop recognition. Only a non-negative result from
-        /// ProcessBizCard fills the form, and a positive one also triggers rotation.
+        /// A failed scan is recorded and stops here, so no earlier image is read. Only a
+        /// non-negative result from ProcessBizCard fills the form, and a positive one also
+        /// triggers rotation.
         /// </summary>
         public void ExtractData(ref visitvm registervm)
         {
-            _scan();
+            if (!_scan())
+                return;
             int iAngle = _biz.ProcessBizCard("");
             if (iAngle >= 0)
             {

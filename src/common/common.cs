@@ -102,10 +102,14 @@ namespace nornelio.common
                     errors.Add(CSSNCore.GetScannerClassError(r));
                 else
                 {
-                    // These two calls run only after scanner initialisation is accepted. Their
-                    // return codes overwrite r and are not added to errors.
+                    // These two calls run only after scanner initialisation is accepted, and
+                    // their failures are recorded by the same rule.
                     r = _passport.Init(CSSNCore.license);
+                    if (r < 0 && r != -13)
+                        errors.Add(CSSNCore.GetPassportErrors(r));
                     r = _image.InitLibrary(CSSNCore.license);
+                    if (r < 0 && r != -13)
+                        errors.Add(CSSNCore.GetImageClassError(r));
                 }
 
                 // Scans always overwrite the same file in the temporary folder, so each new scan
@@ -127,7 +131,7 @@ namespace nornelio.common
         /// This method is responsible to scan the document that is kept in the scanner and saving it to a file
         /// </summary>
         /// <param name="registervm">Parameter used only to access the sbErrorMessage to record any errors that may occur during the process</param>
-        private void _scan(ref viewmodel.visitvm registervm)
+        private bool _scan(ref viewmodel.visitvm registervm)
         {
             // IsScannerValid gives a value of 1 if the scanner is connected.
             if (_sLib.IsScannerValid == 1)
@@ -153,20 +157,20 @@ namespace nornelio.common
                
                 // scan the document and save it to a file
                 int r = _sLib.ScanToFileEx(scannedImageFileName);
-                // Both checks test the same code, so a negative result adds a scanner message and
-                // an image message for one failure.
-                if (r < 0)
-                    errors.Add(CSSNCore.GetScannerClassError(r));
                 if (r < 0)
                 {
-                    errors.Add(CSSNCore.GetImageClassError(r));
-                    // The return leaves the method without touching the image file. A failed scan
-                    // may leave the previous scannedImage.jpg in place.
-                    return;
+                    errors.Add(CSSNCore.GetScannerClassError(r));
+                    // A failed scan may leave the previous scannedImage.jpg in place, so the caller
+                    // must not go on to read it.
+                    return false;
                 }
             }
             else
+            {
                 errors.Add("Scanner not valid. Please check the connection to the scanner.");
+                return false;
+            }
+            return true;
         } 
         #endregion
 
@@ -177,7 +181,9 @@ namespace nornelio.common
         /// <param name="registervm">This is the visitor view model that is used to save the data to.</param>
         public void ExtractData(ref viewmodel.visitvm registervm)
         {
-            _scan(ref registervm);
+            // A failed scan is recorded and stops here, so no earlier image is read.
+            if (!_scan(ref registervm))
+                return;
             // Process is given an empty file name, so it works on the image the passport library
             // has just taken from the scanner. The details fields below are filled only when it
             // returns a non-negative code.

@@ -86,7 +86,7 @@ namespace NetScanW
         public string NameLast { get; } = string.Empty;
         public string NameSuffix { get; } = string.Empty;
         public string Id { get; } = string.Empty;
-        public string County { get; } = string.Empty;
+        public string Country { get; } = string.Empty;
         public string State { get; } = string.Empty;
         public string Address { get; } = string.Empty;
         public string City { get; } = string.Empty;
