@@ -81,6 +81,8 @@ namespace nornelio.usercontrol
             info.UseShellExecute = false;
             info.FileName = Path.Combine(Helper.ExePath, "CaptureCam", "CaptureCam.exe");
             info.WindowStyle = ProcessWindowStyle.Hidden;
+            // A photo left by an earlier capture is removed first, so only this capture is shown.
+            File.Delete(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp"));
             using (Process process = Process.Start(info))
             {
                 process.WaitForExit();

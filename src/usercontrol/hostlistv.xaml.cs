@@ -43,9 +43,10 @@ namespace nornelio.usercontrol
         {
             _hostvm = grdhost.SelectedItem as hostvm;
             hostdt.DataContext = _hostvm;
-            // Modify and Delete stay disabled until the first selection change.
-            btnDelete.IsEnabled = true;
-            btnModify.IsEnabled = true;
+            // Modify and Delete are enabled only while a host is selected; a reload clears the
+            // selection.
+            btnDelete.IsEnabled = _hostvm != null;
+            btnModify.IsEnabled = _hostvm != null;
         }
 
         public static ObservableCollection<hostvm> GetHostListByFilterType()
@@ -64,10 +65,9 @@ namespace nornelio.usercontrol
             if (!String.IsNullOrEmpty(keyword))
             {
                 var predicate = buildPredicate(keyword);
-                // This filters the list currently shown, not the full host set, so each keystroke
-                // narrows the previous result. Removing characters does not widen it again until
-                // the text is cleared.
-                var qResult = _hostvmList.AsQueryable().Where(predicate);
+                // Each edit filters the full host set again, so removing characters widens the
+                // result.
+                var qResult = GetHostListByFilterType().AsQueryable().Where(predicate);
                 _hostvmList = new ObservableCollection<hostvm>(qResult.ToList());
                 grdhost.ItemsSource = _hostvmList;
             }
@@ -183,6 +183,9 @@ namespace nornelio.usercontrol
                 // Accepting all changes after save clears the context's pending state, so these
                 // edits are not sent again on a later save.
                 Helper.DBContext.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
+                // Reloading drops the deleted host from the grid.
+                _hostvmList = GetHostListByFilterType();
+                grdhost.ItemsSource = _hostvmList;
             }
         }
     }

@@ -91,6 +91,8 @@ namespace nornelio.usercontrol
             startinfo.UseShellExecute = false;
             startinfo.FileName = Path.Combine(Helper.ExePath, "CaptureCam", "CaptureCam.exe");
             startinfo.WindowStyle = ProcessWindowStyle.Hidden;
+            // A photo left by an earlier capture is removed first, so only this capture is shown.
+            File.Delete(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp"));
             using (Process exeProcess = Process.Start(startinfo))
             {
                 exeProcess.WaitForExit();

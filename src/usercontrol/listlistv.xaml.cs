@@ -44,10 +44,11 @@ namespace nornelio.usercontrol
         #region control events
         private void grdList_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
-            // The selection is kept for btnModify_Click and is null when the selection is cleared.
+            // The selection is kept for btnModify_Click and is null when the selection is cleared,
+            // which disables Modify and Delete.
             _listvm = grdList.SelectedItem as listvm;
-            btnModify.IsEnabled = true;
-            btnDelete.IsEnabled = true;
+            btnModify.IsEnabled = _listvm != null;
+            btnDelete.IsEnabled = _listvm != null;
         }
         
         private void txtSearch_TextChanged_1(object sender, TextChangedEventArgs e)
@@ -105,10 +106,12 @@ namespace nornelio.usercontrol
                 if (model == null) return;
                 var updatedlist = Helper.DBContext.lists.Where(lst => lst.oid == model.oid).FirstOrDefault();
                 if (updatedlist == null) return;
-                // This is a soft delete. GetListByFilterType returns only status "A", so the row
-                // drops out the next time the list is loaded.
+                // This is a soft delete. GetListByFilterType returns only status "A", so the
+                // reload below drops the row from the grid.
                 updatedlist.status = "D";
                 Helper.DBContext.SaveChanges();
+                this._listvmlist = GetListByFilterType(_listType);
+                grdList.ItemsSource = _listvmlist;
             }
         }
 

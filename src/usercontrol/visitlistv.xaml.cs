@@ -127,6 +127,14 @@ namespace nornelio.usercontrol
                 // The detail panel below the grid binds to the selected visit.
                 visitdt.DataContext = _visitvm;
             }
+            else
+            {
+                // A reload clears the selection, and with it every action on a visit.
+                btnSignOut.IsEnabled = false;
+                btnDelete.IsEnabled = false;
+                btnModify.IsEnabled = false;
+                btnPrint.IsEnabled = false;
+            }
         }
         /// <summary>
         /// Unknown filter types fall through the switch and yield an empty collection.
@@ -138,11 +146,11 @@ namespace nornelio.usercontrol
             switch (filterType)
             {
                 case "todaysvisit":
-                    // The window runs from midnight today to the next midnight, both ends
-                    // inclusive; a visit starting exactly at the next midnight is also listed.
+                    // The window runs from midnight today up to, but not including, the next
+                    // midnight.
                     DateTime _fd = DateTime.Today;
                     DateTime _td = _fd.AddHours(24);
-                    visits = Helper.DBContext.visits.Where(v => v.status == "A" && v.startdate.Value >= _fd && v.startdate.Value <= _td).OrderByDescending(v => v.lastsignin).ToList();
+                    visits = Helper.DBContext.visits.Where(v => v.status == "A" && v.startdate.Value >= _fd && v.startdate.Value < _td).OrderByDescending(v => v.lastsignin).ToList();
                     visits.ForEach(v => _visitdetails.Add(new visitvm(v)));
                     break;
                 case "signedinvisit":
@@ -165,9 +173,8 @@ namespace nornelio.usercontrol
             return _visitdetails;
         }
         /// <summary>
-        /// Each non-empty edit filters the list already on screen rather than a fresh load, so
-        /// results keep narrowing as text is typed and only widen again once the box is emptied,
-        /// which reloads from the database.
+        /// Each non-empty edit filters a fresh load of the current filter, so removing characters
+        /// widens the result again; an empty box shows the whole load.
         /// </summary>
         private void cmbSearch_TextChanged_1(object sender, TextChangedEventArgs e)
         {
@@ -176,7 +183,7 @@ namespace nornelio.usercontrol
             if (!string.IsNullOrEmpty(filterVal))
             {
                 var predicate = buildPredicate(filterVal);
-                var filtered = _visitvmlist.AsQueryable().Where(predicate);
+                var filtered = GetVisitListByFilterType(_filterType).AsQueryable().Where(predicate);
                 _visitvmlist = new ObservableCollection<visitvm>(filtered.ToList());
                 grdVisit.ItemsSource = _visitvmlist;
                 return;

@@ -125,6 +125,8 @@ namespace nornelio.usercontrol
             start.UseShellExecute = false;
             start.FileName = Path.Combine(Helper.ExePath,"CaptureCam","CaptureCam.exe"); // Specify exe name.
             start.WindowStyle = ProcessWindowStyle.Hidden;
+            // A photo left by an earlier capture is removed first, so only this capture is shown.
+            File.Delete(Path.Combine(Helper.ExePath, "CaptureCam", "photo.bmp"));
             // Start the process.
             using (Process process = Process.Start(start))
             {
