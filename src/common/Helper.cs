@@ -175,15 +175,22 @@ namespace nornelio.common
             }
         }
 
+        private static XElement _countryList;
+
         /// <summary>
-        /// The embedded countries.xml: country elements, some with state elements.
+        /// The embedded countries.xml: country elements, some with state elements. It is read once,
+        /// on first use, since every host and visit in a list asks for its states.
         /// </summary>
         private static XElement CountryList()
         {
-            using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("countries.xml"))
+            if (_countryList == null)
             {
-                return XElement.Load(stream);
+                using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("countries.xml"))
+                {
+                    _countryList = XElement.Load(stream);
+                }
             }
+            return _countryList;
         }
 
         public static string[] Countries()
