@@ -16,9 +16,7 @@ namespace nornelio.common
         #region ValidateLogin
         public static PrincipalContext GetPrincipalContext(string domainName, string container, string username, string password)
         {
-            PrincipalContext ctx;
-            ctx = new PrincipalContext(ContextType.Domain, domainName, container, ContextOptions.SimpleBind, username, password);
-            return ctx;
+            return new PrincipalContext(ContextType.Domain, domainName, container, ContextOptions.SimpleBind, username, password);
         }
 
         /// <summary>

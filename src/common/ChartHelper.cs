@@ -32,24 +32,24 @@ namespace nornelio.common
             // first seen below.
             var result = data.GroupBy(t => new { Month = t.startdate.Value.Month, category = t.category }).OrderBy(grp => grp.Key.category).ThenBy(grp => grp.Key.Month).Select(grp => new { grp.Key.Month, grp.Key.category, Count = grp.Count() }).ToList();
 
-            List<dynamic> lstTypeAheadResult = result.ToList<dynamic>();
+            List<dynamic> lstResult = result.ToList<dynamic>();
 
-            if (lstTypeAheadResult != null)
+            if (lstResult != null)
             {
                 // Months become chart series in order of first appearance in the sorted result,
                 // not calendar order, so a month missing from the first category may be added
                 // late.
-                var months = lstTypeAheadResult.Select(m => m.Month).Distinct();
+                var months = lstResult.Select(m => m.Month).Distinct();
 
-                foreach (var iNum in months)
+                foreach (var month in months)
                 {
                     // DateTimeFormatInfo built with new uses the invariant culture, so series IDs
                     // are English month names whatever the user's culture. The data points below
                     // must build the same string or they will not match a series.
-                    chart.Series.Add(new SeriesItem { ID = (new System.Globalization.DateTimeFormatInfo()).GetMonthName(iNum).ToString(), Text = (new System.Globalization.DateTimeFormatInfo()).GetMonthName(iNum).ToString() });
+                    chart.Series.Add(new SeriesItem { ID = (new System.Globalization.DateTimeFormatInfo()).GetMonthName(month).ToString(), Text = (new System.Globalization.DateTimeFormatInfo()).GetMonthName(month).ToString() });
                 }
 
-                var categories = lstTypeAheadResult.Select(c => c.category).Distinct();
+                var categories = lstResult.Select(c => c.category).Distinct();
 
                 if (categories != null)
                 {
@@ -59,12 +59,12 @@ namespace nornelio.common
                     {
                         var cat = categories.ElementAt(i);
 
-                        var data_points = lstTypeAheadResult.Where(dp => dp.category == cat);
+                        var data_points = lstResult.Where(dp => dp.category == cat);
 
                         ColumnChartGraph graph = new ColumnChartGraph
                         {
                             Title = cat,
-                            Brush = GetSeqBruch(i)
+                            Brush = GetSeqBrush(i)
                         };
 
                         foreach (var v in data_points)
@@ -82,7 +82,7 @@ namespace nornelio.common
         /// Index 0 and anything above 20 fall through to Tomato. Indexes 1 and 6 both give Brown
         /// and 11 and 19 both give Purple, so those category pairs share a colour.
         /// </summary>
-        private static Brush GetSeqBruch(int id)
+        private static Brush GetSeqBrush(int id)
         {
             Brush brs = Brushes.Tomato;
 

@@ -65,8 +65,7 @@ namespace nornelio.common
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             DateTime date = (DateTime)value;
-            string scheduleDate = date.ToString();
-            return scheduleDate;
+            return date.ToString();
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace nornelio.common
             object[,] values = new object[dataToPrint.Count, header.Length];
             for (int rows = 0; rows < dataToPrint.Count; rows++)
             {
-                T t = (T)dataToPrint[rows];
+                T t = dataToPrint[rows];
                 for (int cols = 0; cols < header.Length; cols++)
                 {
                     // Header holds property names, not display names, so each value is read by
@@ -149,7 +149,7 @@ namespace nornelio.common
                     arrDisp.Add(att.Name);
                 }
             }
-            object[] attribute = arrProp.ToArray();
+            object[] propertyNames = arrProp.ToArray();
             object[] value = arrDisp.ToArray();
             // The translated names go into row 1; the untranslated property names are returned so
             // WriteData can look values up.
@@ -157,7 +157,7 @@ namespace nornelio.common
 
             //Style the header
             SetHeaderStyle();
-            return attribute;
+            return propertyNames;
         }
 
         /// <summary>

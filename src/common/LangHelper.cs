@@ -153,19 +153,19 @@ namespace nornelio.common
             {
                 // The lookup is by exact English text, so a change in case or spacing misses the
                 // match. Translations point back to their English row through enoid.
-                var val1 = (from trans in Helper.DBContext.langs
-                            where trans.value == enContent && trans.lcid == 1033
-                            select trans).FirstOrDefault<lang>();
+                var enLang = (from trans in Helper.DBContext.langs
+                              where trans.value == enContent && trans.lcid == 1033
+                              select trans).FirstOrDefault<lang>();
 
-                if (val1 != null)
+                if (enLang != null)
                 {
-                    var val2 = (from trans in Helper.DBContext.langs
-                                where trans.enoid == val1.oid && trans.lcid == lcid
-                                select trans.value).FirstOrDefault();
+                    var translation = (from trans in Helper.DBContext.langs
+                                       where trans.enoid == enLang.oid && trans.lcid == lcid
+                                       select trans.value).FirstOrDefault();
 
-                    if (val2 != null)
+                    if (translation != null)
                     {
-                        content = val2;
+                        content = translation;
                     }
                 }
             }
@@ -180,15 +180,15 @@ namespace nornelio.common
                 // Only rows with status "A" count, and their distinct lcids build the list.
                 var langs = (from trans in Helper.DBContext.langs where trans.status == "A" select trans.lcid).Distinct();
 
-                List<CultureInfo> lcids = new List<CultureInfo>();
+                List<CultureInfo> cultures = new List<CultureInfo>();
 
                 foreach (var l in langs)
                 {
                     // This throws if lcid is null or not a culture the system knows.
-                    lcids.Add(CultureInfo.GetCultureInfo((int)l.Value));
+                    cultures.Add(CultureInfo.GetCultureInfo((int)l.Value));
                 }
 
-                return lcids;
+                return cultures;
             }
         }
     }

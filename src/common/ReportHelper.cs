@@ -14,18 +14,18 @@ public class ReportHelper
     private IList<Stream> m_streams;
 
 
-    public void RunReport<T>(T var, string reportPath)
+    public void RunReport<T>(T item, string reportPath)
     {
         try
         {
-            var template = new List<T>();
-            template.Add(var);
+            var items = new List<T>();
+            items.Add(item);
             LocalReport localreport = new LocalReport();
             localreport.EnableExternalImages = true;
             localreport.ReportPath = reportPath;
             // The data source name must match the dataset name in the report file; the single item
             // becomes a one-row dataset.
-            localreport.DataSources.Add(new ReportDataSource("vsds", template));
+            localreport.DataSources.Add(new ReportDataSource("vsds", items));
             Export(localreport);
             Print();
         }

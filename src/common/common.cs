@@ -91,24 +91,24 @@ namespace nornelio.common
 
                 // This is set before InitLibrary so that the library starts with the passport
                 // reader as its only scanner.
-                _sLibEx.DefaultScanner = 4; // used to set the library to only use Passport reader.
+                _sLibEx.DefaultScanner = CSSNConstants.PassportReader; // used to set the library to only use Passport reader.
                 // The same license string is passed to the scanner, passport and image libraries
                 // in turn.
                 int r = _sLib.InitLibrary(CSSNCore.license);
-                // Initialisation counts as failed only for negative codes other than -13. A result
-                // of -13 is accepted like a success, so the passport and image libraries are still
-                // initialised.
-                if (r < 0 && r != -13)
+                // Initialisation counts as failed only for negative codes other than E_NOINSTANCE. A
+                // result of E_NOINSTANCE is accepted like a success, so the passport and image
+                // libraries are still initialised.
+                if (r < 0 && r != ErrorCodes.E_NOINSTANCE)
                     errors.Add(CSSNCore.GetScannerClassError(r));
                 else
                 {
                     // These two calls run only after scanner initialisation is accepted, and
                     // their failures are recorded by the same rule.
                     r = _passport.Init(CSSNCore.license);
-                    if (r < 0 && r != -13)
+                    if (r < 0 && r != ErrorCodes.E_NOINSTANCE)
                         errors.Add(CSSNCore.GetPassportErrors(r));
                     r = _image.InitLibrary(CSSNCore.license);
-                    if (r < 0 && r != -13)
+                    if (r < 0 && r != ErrorCodes.E_NOINSTANCE)
                         errors.Add(CSSNCore.GetImageClassError(r));
                 }
 
@@ -659,8 +659,7 @@ namespace nornelio.common
             // already a T. Otherwise it throws InvalidCastException; for example, a stored user
             // object read back as its own type works, but a string read back as int must be
             // numeric text.
-            T convertedValue = (T)Convert.ChangeType(obj, typeof(T));
-            return convertedValue;
+            return (T)Convert.ChangeType(obj, typeof(T));
         }
     }
 }
