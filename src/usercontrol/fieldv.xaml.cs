@@ -29,12 +29,12 @@ namespace nornelio.usercontrol
             // Only successful saves show a pop-up; failed ones show nothing here.
             if (e.IsSaved == true)
             {
-                alert l = new alert()
+                alert alert = new alert()
                 {
                     Title = e.Title,
                     Message = e.Message
                 };
-                l.Show();
+                alert.Show();
             }
         }
         #endregion

@@ -55,7 +55,7 @@ namespace nornelio.usercontrol
             // Only active hosts ("A") whose source is not "lf" are listed, newest doj first; a
             // host marked "D" on delete drops out of the next reload.
             var hosts = Helper.DBContext.hosts.Where(v => v.status == "A" && v.source != "lf").OrderByDescending(v => v.doj).ToList();
-            hosts.ForEach(var => _hostdetails.Add(new hostvm(var)));
+            hosts.ForEach(v => _hostdetails.Add(new hostvm(v)));
             return _hostdetails;
         }
 

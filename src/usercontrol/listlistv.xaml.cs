@@ -58,11 +58,10 @@ namespace nornelio.usercontrol
             // queried again and rows match on a case-insensitive substring of type or value.
             if (!string.IsNullOrEmpty(filter))
             {
-                var dyl = GetListByFilterType(_listType).Where(l => l.type.IndexOf(filter, StringComparison.InvariantCultureIgnoreCase) >= 0
+                var filtered = GetListByFilterType(_listType).Where(l => l.type.IndexOf(filter, StringComparison.InvariantCultureIgnoreCase) >= 0
                        || l.value.IndexOf(filter, StringComparison.InvariantCultureIgnoreCase) >= 0);
-                var x = dyl.ToList();
                 // Because _listvmlist is replaced, Export writes only the rows currently shown.
-                this._listvmlist = new ObservableCollection<listvm>(x);
+                this._listvmlist = new ObservableCollection<listvm>(filtered.ToList());
                 grdList.ItemsSource = _listvmlist;
             }
             else

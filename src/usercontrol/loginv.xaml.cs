@@ -38,8 +38,8 @@ namespace nornelio.usercontrol
                 // return true, login closes with DialogResult false.
                 if(mloginvm.password == "DEFAULT_PASSWORD_PLACEHOLDER")
                 {
-                    var window = new changepassword(mloginvm.username).ShowDialog();
-                    if (window.HasValue == true && window.Value == true)
+                    var dlgresult = new changepassword(mloginvm.username).ShowDialog();
+                    if (dlgresult.HasValue == true && dlgresult.Value == true)
                     {
                         this.DialogResult = true;
                     }
@@ -81,10 +81,10 @@ namespace nornelio.usercontrol
 
             // While the active "ya" account still stores the default password, its credentials are
             // prefilled so the first login forces a password change.
-            var pwd = Helper.DBContext.hosts.Where(usr => usr.loginid == "ya" && usr.status == "A").FirstOrDefault();
-            if(pwd != null)
+            var user = Helper.DBContext.hosts.Where(usr => usr.loginid == "ya" && usr.status == "A").FirstOrDefault();
+            if(user != null)
             {
-                var decrp = StringEncryptor.Decrypt(pwd.password);
+                var decrp = StringEncryptor.Decrypt(user.password);
                 if(decrp == "DEFAULT_PASSWORD_PLACEHOLDER")
                 {
                     mloginvm.username = "ya";

@@ -36,9 +36,8 @@ namespace nornelio.usercontrol
         /// </summary>
         private void btnPrint_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
-            visitvm visit = _visitvm;
             ReportHelper reporter = new ReportHelper();
-            reporter.RunReport(visit, @".\reports\badgevh.rdlc");
+            reporter.RunReport(_visitvm, @".\reports\badgevh.rdlc");
         }
 
         /// <summary>
@@ -59,8 +58,8 @@ namespace nornelio.usercontrol
             {                
                 // Deletion is soft: the row stays in the database with status "D" and state "O",
                 // so every filter except "allvisit" stops showing it.
-                visitvm vit=_visitvm;
-                visit visithost = Helper.DBContext.visits.Where(vst => vst.oid == vit.oid).FirstOrDefault();
+                visitvm selectedVisit=_visitvm;
+                visit visithost = Helper.DBContext.visits.Where(vst => vst.oid == selectedVisit.oid).FirstOrDefault();
                 visithost.status = "D";
                 visithost.laststate = "O";
                 visithost.modifiedat = DateTime.Now;
@@ -80,8 +79,8 @@ namespace nornelio.usercontrol
         /// </summary>
         private void btnSignOut_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
-            visitvm vit = _visitvm;
-            visit visithost = Helper.DBContext.visits.Where(vst => vst.oid == vit.oid).FirstOrDefault();            
+            visitvm selectedVisit = _visitvm;
+            visit visithost = Helper.DBContext.visits.Where(vst => vst.oid == selectedVisit.oid).FirstOrDefault();            
             visithost.laststate = "O";
             visithost.lastsignout = DateTime.Now;
             visithost.modifiedat = DateTime.Now;
@@ -148,9 +147,9 @@ namespace nornelio.usercontrol
                 case "todaysvisit":
                     // The window runs from midnight today up to, but not including, the next
                     // midnight.
-                    DateTime _fd = DateTime.Today;
-                    DateTime _td = _fd.AddHours(24);
-                    visits = Helper.DBContext.visits.Where(v => v.status == "A" && v.startdate.Value >= _fd && v.startdate.Value < _td).OrderByDescending(v => v.lastsignin).ToList();
+                    DateTime fromDate = DateTime.Today;
+                    DateTime toDate = fromDate.AddHours(24);
+                    visits = Helper.DBContext.visits.Where(v => v.status == "A" && v.startdate.Value >= fromDate && v.startdate.Value < toDate).OrderByDescending(v => v.lastsignin).ToList();
                     visits.ForEach(v => _visitdetails.Add(new visitvm(v)));
                     break;
                 case "signedinvisit":

@@ -65,10 +65,9 @@ namespace nornelio.usercontrol
         {
             if ((sender as UserControl).Visibility == Visibility.Visible)
             {
-                var dispatcher = this.Dispatcher;
                 // Focus is queued at Render priority because the control may not be ready for
                 // keyboard focus at the moment its visibility changes.
-                dispatcher.BeginInvoke(new Action(() =>
+                this.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     System.Windows.Input.Keyboard.Focus(cmbCategory);
                 }), DispatcherPriority.Render);
