@@ -778,8 +778,8 @@ namespace nornelio.viewmodel
         {
             get
             {
-                var builds = Helper.DBContext.lists.Where(e => e.type == "Host Location" && e.status == "A").Select(e => e.value).Union(Helper.DBContext.hosts.Select(v => v.location)).ToArray();
-                return builds;
+                var locations = Helper.DBContext.lists.Where(e => e.type == "Host Location" && e.status == "A").Select(e => e.value).Union(Helper.DBContext.hosts.Select(v => v.location)).ToArray();
+                return locations;
             }
         }
 
@@ -873,8 +873,8 @@ namespace nornelio.viewmodel
         {
             get
             {
-                var deps = Helper.DBContext.lists.Where(e => e.type == "Citizenship" && e.status == "A").Select(e => e.value).Union(Helper.DBContext.hosts.Select(v => v.citizenship)).Distinct().ToArray();
-                return deps;
+                var citizenships = Helper.DBContext.lists.Where(e => e.type == "Citizenship" && e.status == "A").Select(e => e.value).Union(Helper.DBContext.hosts.Select(v => v.citizenship)).Distinct().ToArray();
+                return citizenships;
             }
         }
 
@@ -1280,8 +1280,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                string result = null;
-                result =  GetValidationError(columnName);
+                string result = GetValidationError(columnName);
                 // Asking WPF to re-query commands here makes the Save button's enabled state
                 // follow the latest validation result, because CanSave is only re-evaluated when
                 // commands are re-queried.

@@ -20,16 +20,16 @@ namespace nornelio.viewmodel
         /// Backing delegate for SaveHandler. The explicit add and remove accessors combine into and
         /// remove from this field, and Save raises the event through it.
         /// </summary>
-        private EventHandler<SaveEventArgs> bv;
+        private EventHandler<SaveEventArgs> _saveHandler;
         public event EventHandler<SaveEventArgs> SaveHandler
         {
             add
             {
-                bv = (EventHandler<SaveEventArgs>)Delegate.Combine(bv, value);
+                _saveHandler = (EventHandler<SaveEventArgs>)Delegate.Combine(_saveHandler, value);
             }
             remove
             {
-                bv = (EventHandler<SaveEventArgs>)Delegate.Remove(bv, value);
+                _saveHandler = (EventHandler<SaveEventArgs>)Delegate.Remove(_saveHandler, value);
             }
         }
 
@@ -230,9 +230,9 @@ namespace nornelio.viewmodel
             int NoOfRowsAffected = Helper.DBContext.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
 
             // The event is raised only when a handler is subscribed. IsSaved is always true here.
-            if (bv != null)
+            if (_saveHandler != null)
             {
-                bv(this, new SaveEventArgs()
+                _saveHandler(this, new SaveEventArgs()
                 {
                     IsSaved = true,
                     Title = LangHelper.ToLocal("Mail Server Settings"),
@@ -308,8 +308,7 @@ namespace nornelio.viewmodel
                             // the img tag stays in the body with nothing behind its cid.
                             if (visit.photo != null)
                             {
-                                byte[] bytes = visit.photo;
-                                MemoryStream stream = new MemoryStream(bytes);
+                                MemoryStream stream = new MemoryStream(visit.photo);
                                 LinkedResource theEmailImage = new LinkedResource(stream);
                                 // Must equal the "cid:vphoto" reference in the template
                                 // replacement, or the image will not render inline.

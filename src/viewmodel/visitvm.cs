@@ -1464,8 +1464,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                string[] propertyNameToValidate = _propertyToValidate;
-                return (from e in propertyNameToValidate
+                return (from e in _propertyToValidate
                         where GetValidationError(e) != null
                         select e).Count() <= 0;
             }
