@@ -9,7 +9,7 @@ using Xunit;
 namespace nornelio.tests
 {
     /// <summary>
-    /// Issue 5: the CSDL shipped in the program loads, and its types and properties are the
+    /// The CSDL shipped in the program loads, and its types and properties are the
     /// entity classes' own.
     /// </summary>
     public class datamodeltests

@@ -5,7 +5,7 @@ using Xunit;
 namespace nornelio.tests
 {
     /// <summary>
-    /// J1: the customer number of the licence screen and what the start stores in conf.
+    /// The customer number of the licence screen and what the start stores in conf.
     /// </summary>
     public class starttests
     {

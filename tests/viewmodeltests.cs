@@ -8,7 +8,7 @@ using Xunit;
 namespace nornelio.tests
 {
     /// <summary>
-    /// J1, J2, J3, J7: the commands stay disabled until their screens are filled in, a visit gets
+    /// The commands stay disabled until their screens are filled in, a visit gets
     /// its expiry time, and a failed scan reads no earlier image.
     /// </summary>
     public class viewmodeltests

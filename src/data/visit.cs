@@ -1146,7 +1146,7 @@ namespace nornelio.data
 
         /// <summary>
         /// hostoid, manageroid and escortoid follow the same rule: plain nullable Guids with no
-        /// link the shown class follows.
+        /// link this class follows.
         /// </summary>
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMember()]
