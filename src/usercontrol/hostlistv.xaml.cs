@@ -25,7 +25,7 @@ namespace nornelio.usercontrol
             InitializeComponent();
             // The list is loaded in the constructor but bound to the grid only in Loaded, after
             // the named controls exist.
-            _hostvmList = GetHostListByFilterType();
+            _hostvmList = GetHostList();
             this.FlowDirection = Helper.FlowDirection();
         }
 
@@ -49,7 +49,7 @@ namespace nornelio.usercontrol
             btnModify.IsEnabled = _hostvm != null;
         }
 
-        public static ObservableCollection<hostvm> GetHostListByFilterType()
+        public static ObservableCollection<hostvm> GetHostList()
         {
             var _hostdetails = new ObservableCollection<hostvm>();
             // Only active hosts ("A") whose source is not "lf" are listed, newest doj first; a
@@ -67,14 +67,14 @@ namespace nornelio.usercontrol
                 var predicate = buildPredicate(keyword);
                 // Each edit filters the full host set again, so removing characters widens the
                 // result.
-                var qResult = GetHostListByFilterType().AsQueryable().Where(predicate);
+                var qResult = GetHostList().AsQueryable().Where(predicate);
                 _hostvmList = new ObservableCollection<hostvm>(qResult.ToList());
                 grdhost.ItemsSource = _hostvmList;
             }
             else
             {
                 // Empty text is the only path that reloads the full list from the database.
-                _hostvmList = GetHostListByFilterType();//Display the All 
+                _hostvmList = GetHostList();//Display the All 
                 grdhost.ItemsSource = _hostvmList;
             }
         }
@@ -184,7 +184,7 @@ namespace nornelio.usercontrol
                 // edits are not sent again on a later save.
                 Helper.DBContext.SaveChanges(SaveOptions.AcceptAllChangesAfterSave);
                 // Reloading drops the deleted host from the grid.
-                _hostvmList = GetHostListByFilterType();
+                _hostvmList = GetHostList();
                 grdhost.ItemsSource = _hostvmList;
             }
         }
