@@ -28,7 +28,7 @@ namespace nornelio.usercontrol
             LangHelper.ToLocal(heading);
             // Loaded is the only place the chart is built, so both dates must be assigned before
             // the control enters the tree; later changes to fromDate or toDate do not redraw it.
-            if (this.fromDate != null && this.fromDate.HasValue && this.toDate != null && this.toDate.HasValue)
+            if (this.fromDate.HasValue && this.toDate.HasValue)
             {
                 ChartHelper.SetCategoryWiseDataGraph(this.fromDate.Value, this.toDate.Value, ref this.chartCategory);
             }

@@ -31,7 +31,7 @@ namespace nornelio.usercontrol
 
         private void _listVM_SaveHandler(object sender, SaveEventArgs e)
         {
-            if (e.IsSaved == true && e.IsSaved != null)
+            if (e.IsSaved == true)
             {
                 alert alert = new alert { Title = e.Title, Message = e.Message };
                 alert.Show();

@@ -282,7 +282,7 @@ namespace nornelio.usercontrol
         /// </summary>
         private void btnExport_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (_visitvmlist != null && _visitvmlist != null)
+            if (_visitvmlist != null)
             {
                 try
                 {

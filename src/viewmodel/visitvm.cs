@@ -1510,7 +1510,7 @@ namespace nornelio.viewmodel
                 mailvm.SendNotifyMailToHost(_visit, "mailtmplregemp");
 
                 //print visitor badge if requested
-                if (printvbafterregister != null &&  printvbafterregister.GetValueOrDefault() && printvbafterregister != null)
+                if (printvbafterregister == true)
                 {
                     var rh = new ReportHelper();
                     // The badge report is bound to a second view model over the same entity. Its
@@ -1657,8 +1657,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                string result = null;
-                result = GetValidationError(columnName);
+                string result = GetValidationError(columnName);
                 CommandManager.InvalidateRequerySuggested();
                 return result;
             }
@@ -1681,31 +1680,31 @@ namespace nornelio.viewmodel
             switch (propertyName)
             {
                 case "category":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.category))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.category))
                         error = LangHelper.ToLocal("Visitor Category is required");
                     break;
                 case "givenname":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.givenname))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.givenname))
                         error = LangHelper.ToLocal("Given Name is required");
 
                     break;
                 case "lastname":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.lastname))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.lastname))
                         error = LangHelper.ToLocal("Last Name is required");
 
                     break;
                 case "title":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.title))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.title))
                         error = LangHelper.ToLocal("Title is required");
 
                     break;
                 case "company":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.company))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.company))
                         error = LangHelper.ToLocal("Company is required");
 
                     break;
                 case "emailid":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.emailid))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.emailid))
                     {
                         error = LangHelper.ToLocal("Email is required");
                     }                    
@@ -1718,143 +1717,143 @@ namespace nornelio.viewmodel
                     }
                     break;
                 case "mobile":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.mobile))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.mobile))
                     {
                         error = LangHelper.ToLocal("Mobile is required");
                     }                    
                     break;
                 case "phone":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.phone))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.phone))
                     {
                         error = LangHelper.ToLocal("Telephone is required");
                     }                    
                     break;
                 case "fax":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.fax))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.fax))
                     {
                         error = LangHelper.ToLocal("Fax is required");
                     }                    
                     break;
                 case "website":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.website))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.website))
                     {
                         error = LangHelper.ToLocal("Website is required");
                     }
                     break;
                 case "address":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.address))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.address))
                     {
                         error = LangHelper.ToLocal("Address is required");
                     }
                     break;
                 case "country":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.country))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.country))
                     {
                         error = LangHelper.ToLocal("Country is required");
                     }
                     break;
                 case "state":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.state))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.state))
                     {
                         error = LangHelper.ToLocal("State is required");
                     }
                     break;
                 case "city":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.city))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.city))
                     {
                         error = LangHelper.ToLocal("City is required");
                     }
                     break;
                 case "zipcode":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.zipcode))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.zipcode))
                     {
                         error = LangHelper.ToLocal("Postal Code is required");
                     }
                     break;                
                 case "citizenship":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.citizenship))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.citizenship))
                         error = LangHelper.ToLocal("Citizenship is required");
                     break;
                 case "building":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.building))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.building))
                         error = LangHelper.ToLocal("Building is required");
                     break;
                 case "hostoid":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && this.hostoid == null)
+                    if (field.isrequired == true && this.hostoid == null)
                         error = LangHelper.ToLocal("Host Name is required");
                     break;
                 case "meetinglocation":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.meetinglocation))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.meetinglocation))
                         error = LangHelper.ToLocal("Meeting Location is required");
                     break;
                 case "meetingpurpose":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.meetingpurpose))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.meetingpurpose))
                         error = LangHelper.ToLocal("Meeting Purpose is required");
                     break;
                 case "escortoid":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && this.escortoid == null)
+                    if (field.isrequired == true && this.escortoid == null)
                         error = LangHelper.ToLocal("Escort is required");
                     break;
                 case "prooftype":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.prooftype))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.prooftype))
                         error = LangHelper.ToLocal("Proof Type is required");
                     break;
                 case "proofid":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.proofid))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.proofid))
                         error = LangHelper.ToLocal("Proof Identifier is required");
                     break;               
                 case "make":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.make))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.make))
                         error = LangHelper.ToLocal("Vehicle Make is required");
                     break;
                 case "model":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.model))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.model))
                         error = LangHelper.ToLocal("Vehicle Model is required");
                     break;
                 case "year":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.year))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.year))
                         error = LangHelper.ToLocal("Vehicle Year is required");
                     break;
                 case "color":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.color))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.color))
                         error = LangHelper.ToLocal("Vehicle Color is required");
                     break;
                 case "plateno":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.plateno))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.plateno))
                         error = LangHelper.ToLocal("Vehicle Plate Number is required");
                     break;
                 case "type":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.type))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.type))
                         error = LangHelper.ToLocal("Vehicle Type is required");
                     break;
                 case "insurer":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.insurer))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.insurer))
                         error = LangHelper.ToLocal("Vehicle Insurer Number is required");
                     break;
                 case "policyno":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.policyno))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.policyno))
                         error = LangHelper.ToLocal("Vehicle Policy Number is required");
                     break;
                 case "parkingspace":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.parkingspace))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.parkingspace))
                         error = LangHelper.ToLocal("Vehicle Parking Space is required");
                     break;
                 case "note":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && String.IsNullOrEmpty(this.note))
+                    if (field.isrequired == true && String.IsNullOrEmpty(this.note))
                         error = LangHelper.ToLocal("Note is required");
                     break;
                 case "expirytime":
                     // Only a negative value fails, so midnight (0) counts as set. Neither
                     // constructor produces a negative value.
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && this.expirytime < 0)
+                    if (field.isrequired == true && this.expirytime < 0)
                         error = LangHelper.ToLocal("End Time is required");
                     break;
                 case "photo":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && this.photo == null)
+                    if (field.isrequired == true && this.photo == null)
                         error = LangHelper.ToLocal("Photograph is required");
                     break;
                 case "signature":
-                    if (field.isrequired.GetValueOrDefault() && field.isrequired != null && this.signature == null)
+                    if (field.isrequired == true && this.signature == null)
                         error = LangHelper.ToLocal("Signature is required");
                     break;
             }
