@@ -246,9 +246,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                String result = null;
-
-                result = this.GetValidationError(columnName);
+                String result = this.GetValidationError(columnName);
                 // Validation runs on each field edit. This call prompts WPF to re-query
                 // CanExecute, so the buttons enable or disable as the user types.
                 CommandManager.InvalidateRequerySuggested();

@@ -147,9 +147,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                string error = null;
-
-                error = GetValidationError(columnName);
+                string error = GetValidationError(columnName);
 
                 CommandManager.InvalidateRequerySuggested();
                 return error;

@@ -142,8 +142,7 @@ namespace nornelio.viewmodel
         {
             get
             {
-                string error = null;
-                error = GetValidationError(columnName);
+                string error = GetValidationError(columnName);
                 // Each validation query makes WPF re-query CanExecute, so the Save button enables
                 // or disables as fields are checked.
                 CommandManager.InvalidateRequerySuggested();
